@@ -83,6 +83,20 @@ namespace ElteRen
             return tmp;
 		}
 
+		//Set the picture number; the first time, hook the control so that it raises ShowPicture
+		//设置图片编号，第一次设置时为控件挂上事件：PictureBox 用 Click，其他控件用 Enter
+		public void SetShowPictureNumber(object target, string value)
+		{
+			if (!this.pictureNumbers.ContainsKey(target))
+			{
+				if (target is System.Windows.Forms.PictureBox)
+					((Control) target).Click += new EventHandler(this.OnPictureBoxClick);
+				else
+					((Control) target).Enter += new EventHandler(this.OnControlEnter);
+			}
+			this.pictureNumbers[target]=value;
+		}
+
 		//Call back method, when an Enter Control have recieve the focus, then send the Event Message to registoration event.
         //此事件处理程序负责在控件获得焦点时触发通知含有 PictureBox 的窗体
         //在所有活动控件，窗体，或窗体的父的ActiveControl和BindingContext属性被更新后发生
