@@ -12,8 +12,13 @@ namespace ElteRen.Tests
         [Fact]
         public void DrawsCircleAndBarsOnTheFormsBackground()
         {
-            using (var form = new Form { BackColor = Color.Yellow, ClientSize = new Size(200, 120) })
+            // The form paints a picture over its BackColor, which the column only shows if its own
+            // background is really transparent.
+            using (var background = new Bitmap(200, 120))
+            using (var form = new Form { BackColor = Color.Yellow, BackgroundImage = background, ClientSize = new Size(200, 120) })
             {
+                using (var g = Graphics.FromImage(background))
+                    g.Clear(Color.Green);
                 var column = new TransparencyColumn
                 {
                     Bounds = new Rectangle(0, 0, 200, 120),
@@ -31,7 +36,7 @@ namespace ElteRen.Tests
                     // the centre spans 30..50 from it, Cover (10) inside the edge.
                     Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(100, 60).ToArgb());
                     Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(139, 59).ToArgb());
-                    Assert.Equal(Color.Yellow.ToArgb(), bitmap.GetPixel(2, 2).ToArgb());
+                    Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(2, 2).ToArgb());
                 }
             }
         }
