@@ -176,7 +176,7 @@ namespace ElteRen
             p.Alignment = PenAlignment.Center;
             // The circle is filled before its outline is drawn so that the fill does not cover the
             // line.
-            g.FillEllipse(new SolidBrush(_FillColor), r);
+            using (SolidBrush fill = new SolidBrush(_FillColor)) g.FillEllipse(fill, r);
             g.DrawEllipse(p, r);
             p.Dispose();
 
@@ -194,7 +194,7 @@ namespace ElteRen
             //循环显示钢筋
             for (int i = 0; i <= _Count-1; i++)
             {
-                 g.FillEllipse(new SolidBrush(_ReinColor), r);
+                 using (SolidBrush rein = new SolidBrush(_ReinColor)) g.FillEllipse(rein, r);
                  // Each turn adds to the last one, which spaces the bars evenly around the centre.
                  // This only works because the transform is restored afterwards.
                  g.RotateTransform(-ang);
