@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace ElteRen
@@ -77,7 +76,7 @@ namespace ElteRen
 		{
 			// A control that was never given a number looks up null, and Convert.ToString turns
 			// that into an empty string, so the caller always gets a string back.
-			string tmp=Convert.ToString  (RuntimeHelpers.GetObjectValue(this.pictureNumbers[RuntimeHelpers.GetObjectValue(target)]));
+			string tmp=Convert.ToString(this.pictureNumbers[target]);
             if (tmp==null ) 
                 tmp=string.Empty; 
             return tmp;
@@ -104,21 +103,19 @@ namespace ElteRen
 		{
 			// The event has no handlers until the form subscribes, so it is only raised when at
 			// least one is attached.
-			if( ! (ShowPicture==null) )
-				ShowPicture(RuntimeHelpers.GetObjectValue(sender),e);
+			if (ShowPicture != null)
+				ShowPicture(sender,e);
 		}
 		
 		//Update the picture when a PictureBox get clicked 
         //图片被点击，获得焦点，更新图片请求
 		private void OnPictureBoxClick(object sender,System.EventArgs e)
 		{
-			Control ctl;
-			ctl=(Control) sender;
 			// The control is focused before the event is raised, so a click on a picture has the
 			// same effect as entering the control.
-			ctl.Focus();
-			if( ! (ShowPicture==null) )
-				ShowPicture(RuntimeHelpers.GetObjectValue(sender),e);
+			((Control) sender).Focus();
+			if (ShowPicture != null)
+				ShowPicture(sender,e);
 		}
     }
 }
