@@ -186,9 +186,9 @@ namespace ElteRen
             //设置原点到中心
             g.TranslateTransform(r.X+r.Width/2,r.Y+r.Height/2 );
             //计算钢筋之间的夹角
-            ang = (float)360 / _Count;
+            ang = 360f / _Count;
             //创建包围钢 筋的矩形
-            r = new RectangleF(diameter / 2f - _Cover - _ReinSize, (0-_ReinSize)/2f, _ReinSize - 1, _ReinSize - 1);
+            r = new RectangleF(diameter / 2f - _Cover - _ReinSize, -_ReinSize / 2f, _ReinSize - 1, _ReinSize - 1);
             //旋转改变起始角
             g.RotateTransform(-_StartAngle);
             //循环显示钢筋
